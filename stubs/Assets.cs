@@ -47,13 +47,11 @@ namespace Holoville.HOTween
 
     public class TweenParms
     {
-        internal List<KeyValuePair<string, object>> props = new List<KeyValuePair<string, object>>();
-        internal List<bool> relative = new List<bool>();
+        internal List<(string name, object end, bool relative)> props = new List<(string, object, bool)>();
 
         public TweenParms Prop(string propName, object endVal, bool isRelative)
         {
-            props.Add(new KeyValuePair<string, object>(propName, endVal));
-            relative.Add(isRelative);
+            props.Add((propName, endVal, isRelative));
             return this;
         }
 
@@ -63,16 +61,16 @@ namespace Holoville.HOTween
 
     public static class HOTween
     {
-        // Sets each named field or property of the target to its end value (relative: added); the
+        // Sets each named field of the target to its end value (relative: added); the
         // motion in between is not rebuilt.
         public static void To(object target, float duration, TweenParms parms)
         {
-            for (int i = 0; i < parms.props.Count; i++)
+            foreach (var prop in parms.props)
             {
-                var field = target.GetType().GetField(parms.props[i].Key);
-                dynamic end = parms.props[i].Value;
+                var field = target.GetType().GetField(prop.name);
+                dynamic end = prop.end;
                 dynamic start = field.GetValue(target);
-                field.SetValue(target, parms.relative[i] ? start + end : end);
+                field.SetValue(target, prop.relative ? start + end : end);
             }
         }
     }
