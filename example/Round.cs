@@ -9,7 +9,8 @@ public static class Round
 {
     const string Usage = "commands: wait S | touch X Y S | button NAME down|up | joystick NAME X Y | joystick NAME end | hit | explosion";
 
-    static GameObject Place(string name, float x, float y, float z)
+    // A named object at a point of the scene.
+    public static GameObject Place(string name, float x, float y, float z)
     {
         GameObject obj = new GameObject(name);
         obj.transform.position = new Vector3(x, y, z);

@@ -233,9 +233,7 @@ public class EasyTests
 
     AnimationManager MonsterAt(float z)
     {
-        GameObject monster = new GameObject("monster");
-        monster.transform.position = new Vector3(0, 0, z);
-        return monster.AddComponent<AnimationManager>();
+        return Round.Place("monster", 0, 0, z).AddComponent<AnimationManager>();
     }
 
     [Fact]
@@ -251,8 +249,7 @@ public class EasyTests
     [Fact]
     public void Randompos_IsOnTheGroundInsideTheBox()
     {
-        GameObject area = new GameObject("area");
-        area.transform.position = new Vector3(10, 5, -3);
+        GameObject area = Round.Place("area", 10, 5, -3);
         area.AddComponent<BoxCollider>().size = new Vector3(4, 2, 6);
         for (int i = 0; i < 100; i++)
         {
