@@ -135,7 +135,7 @@ public class easy : MonoBehaviour
         // The arrow is spawned 0.1 s after the call, and onetime is cleared 0.3 s after that.
         yield return new WaitForSeconds(0.1f);
 
-        Quaternion rot = Quaternion.LookRotation(Target.transform.position);
+        Quaternion rot = Quaternion.LookRotation(Target.transform.position - ShootPos.transform.position);
         GameObject Obj = Instantiate(Fleche, ShootPos.transform.position, rot) as GameObject;
         yield return new WaitForSeconds(0.3f);
         onetime = false;
