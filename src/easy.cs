@@ -136,7 +136,7 @@ public class easy : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
 
         Quaternion rot = Quaternion.LookRotation(Target.transform.position - ShootPos.transform.position);
-        GameObject Obj = Instantiate(Fleche, ShootPos.transform.position, rot) as GameObject;
+        Instantiate(Fleche, ShootPos.transform.position, rot);
         yield return new WaitForSeconds(0.3f);
         onetime = false;
     }
@@ -149,7 +149,6 @@ public class easy : MonoBehaviour
     void fall()
     {
         TweenParms parms = new TweenParms();
-        var pos = transform.localPosition;
 
         // The offset is relative, so the bounce is measured from wherever the transform currently
         // is.
@@ -419,7 +418,6 @@ public class easy : MonoBehaviour
 
     public void Foot_Left()
     {
-        Vector3 rot = new Vector3(2f, 0.5f, 1f);
     }
 
     public void Explosion()

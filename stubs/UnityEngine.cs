@@ -281,8 +281,6 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
-        // There are no parents here, so the local position is the position.
-        public Vector3 localPosition { get { return position; } set { position = value; } }
     }
 
     public struct Ray
