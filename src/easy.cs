@@ -100,8 +100,7 @@ public class easy : MonoBehaviour
         Vector3 pos = Vector3.Lerp(gauche.transform.position, droite.transform.position, lerpx);
         pos.y = -17.5f;
         transform.position = pos;
-        Vector3 newPosition = movepos.position; newPosition.y = -17.5f;
-        newPosition = lookpos.position; 
+        Vector3 newPosition = lookpos.position;
         // The view aims at lookpos, raised or lowered to height H.
         newPosition.y = H;
 
