@@ -139,9 +139,9 @@ public class easy : MonoBehaviour
         yield return new WaitForSeconds(0.3f);
         onetime = false;
     }
-    IEnumerator texto(string tt)
+    IEnumerator texto(string text)
     {
-        txtinfo.Text = tt;
+        txtinfo.Text = text;
         yield return new WaitForSeconds(0.5f);
         txtinfo.Text = string.Empty;
     }
@@ -336,10 +336,10 @@ public class easy : MonoBehaviour
                         // each one costs life and adds score.
                         if (scripthit.hitPoints[i].name == hit.collider.transform.name)
                         {
-                            Transform _t = scripthit.hitPoints[i].transform;
+                            Transform struck = scripthit.hitPoints[i].transform;
                             // The push goes from the weapon point toward the struck hit point,
                             // with strength ShootForce.
-                            scripthit.hitPoints[i].AddForce((_t.position - scripthit.debugWeapon.position).normalized * ShootForce);
+                            scripthit.hitPoints[i].AddForce((struck.position - scripthit.debugWeapon.position).normalized * ShootForce);
 
                             imakehit = true;
                             // After a hit, moving and striking are each blocked for 0.1 s.
