@@ -358,9 +358,8 @@ public class easy : MonoBehaviour
                             // with pow 20 gives 121, and any index from 10 up gives only 1 + pow.
                             score += (Mathf.Clamp(10 - i, 0, 10) * 10) + 1 + pow;
                             txtscore.Text = "Score: " + score.ToString();
-                            GameObject m = (GameObject)Instantiate(hit_obj, hit.point, Quaternion.identity);
                             // The hit effect removes itself after 5 s.
-                            Destroy(m, 5);
+                            Destroy(Instantiate(hit_obj, hit.point, Quaternion.identity), 5);
 
                             if (life == 0)
                             {
