@@ -746,24 +746,20 @@ public class easy : MonoBehaviour
 
     public Vector3 randompos(GameObject area)
     {
-        /// Initialising the values of the area
+        // Initialising the values of the area
         Vector3 leftbounds = new Vector3(area.GetComponent<BoxCollider>().bounds.min.x, 0, area.GetComponent<BoxCollider>().bounds.min.z);
         Vector3 rightbounds = new Vector3(area.GetComponent<BoxCollider>().bounds.max.x, 0, area.GetComponent<BoxCollider>().bounds.max.z);
-        float x = 0;
-        float z = 0;
 
-        ///defining the area in which an object could be put on
+        //defining the area in which an object could be put on
         float min_x = leftbounds.x;
         float max_x = rightbounds.x;
         float min_z = leftbounds.z;
         float max_z = rightbounds.z;
 
-        x = Random.Range(min_x, max_x);
-        z = Random.Range(min_z, max_z);
+        float x = Random.Range(min_x, max_x);
+        float z = Random.Range(min_z, max_z);
 
-        Vector3 _vector = new Vector3(x, 0, z);
-
-        return _vector;
+        return new Vector3(x, 0, z);
     }
 
     #region Events subscribe
