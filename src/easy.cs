@@ -368,11 +368,11 @@ public class easy : MonoBehaviour
                                 // otherwise it is sent to Ground.
                                 if (ani.info == "Ground" || ani.info == "Craw")
                                 {
-                                    ani.animationState = new AnimationManager.AnimationHandle(ani.Idle);
+                                    ani.animationState = ani.Idle;
                                 }
                                 else
                                 {
-                                    ani.animationState = new AnimationManager.AnimationHandle(ani.Ground);
+                                    ani.animationState = ani.Ground;
                                 }
                                 // me is this instance, set in Awake. So when the monster's life
                                 // reaches 0 it is refilled to 100 (0 + 100 clamped) rather than
