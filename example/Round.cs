@@ -34,7 +34,6 @@ public static class Round
         game.gauche = Place("gauche", -10, -17.5f, 0);
         game.droite = Place("droite", 10, -17.5f, 0);
         game.lookpos = Place("lookpos", 0, -17.5f, 20).transform;
-        game.movepos = Place("movepos", 0, -17.5f, 10).transform;
         game.H = -17.5f;
         game.ani = Make<Animator>("Monster", 0, -17.5f, 20).gameObject.AddComponent<AnimationManager>();
         game.obj_monster = new AnimationManager[] { game.ani };
